@@ -1,0 +1,31 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class FinishCamera : MonoBehaviour
+{
+    public Transform Target;
+    
+    public FinishCamera()
+    {
+    }
+    
+    public virtual void Start()
+    {
+    }
+    
+    public virtual void Update()
+    {
+        // With integer MenuCounter this holds only when it equals -2.
+        if (Stat.MenuCounter < -1 && Stat.MenuCounter > -3)
+        {
+            // The player is looked up by tag every frame while that state lasts.
+            this.Target = GameObject.FindWithTag("Player").transform;
+            this.transform.LookAt(this.Target);
+        }
+    }
+    
+    public virtual void Main()
+    {
+    }
+}
