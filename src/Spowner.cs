@@ -156,6 +156,7 @@ public enum animationState
 	public void Spaun(){
 		// The camera state resets to 0 so the intro sequence replays for the new rider and rival.
 		CameraCounter = 0;
+		Stat.MenuCounter = -2; // the race's running state
 	instPlayer = (Transform)Instantiate (Player, PlayerStart.position, PlayerStart.rotation);
 	// Parenting to the start markers makes the riders' localPosition z measure distance along the
 	// track.
