@@ -1059,6 +1059,11 @@ public class Lvl_manager : MonoBehaviour
 			{
 				Stat.MenuCounter = 2;
 			}
+			GUI.DrawTextureWithTexCoords(new Rect((10 * pW) + (192 * pH), Screen.height - (106 * pH), (96 * pH), (96 * pH)), Menu5, new Rect((float)0, (float)0, 0.25f, 0.25f));
+			if (GUI.Button(new Rect((20 * pW) + (192 * pH), Screen.height - (106 * pH), (96 * pH), (96 * pH)), "  ", tabloGameInfo1m))
+			{
+				Stat.MenuCounter = 1;
+			}
 		}
 		// This is checked outside the menu branch so the full-screen cover draws while the counter
 		// is -3, until Update's restart changes it.
