@@ -153,6 +153,7 @@ public class Lvl_manager : MonoBehaviour
 			// display still yields 0.
 			Total_score = 0 ^ Stat.resultKey;
 		}
+		Stat.Tot = Total_score ^ Stat.resultKey;
 		// A stored threshold of zero or below, which includes a missing key, falls back to the
 		// built-in default of 21 seconds.
 		if (PlayerPrefs.GetFloat("dr_1_param") > 0)
