@@ -177,7 +177,7 @@ public class weapon_manager : MonoBehaviour {
 		
 		
 		// Стрельба при прицеливании
-		if (actionCounter >= 5){
+		if (actionCounter == 5){
 			if(b_zoom_activated){
 				if(b_active_gear)  HandsWawing.timeCount = Time.time;
 

@@ -175,7 +175,7 @@ public class weapon_manager_BAR : MonoBehaviour {
 		
 		
 		// Стрельба при прицеливании
-		if (actionCounter >= 5){
+		if (actionCounter == 5){
 			if(b_zoom_activated){
 				if(b_active_gear)	HandsWawing.timeCount = Time.time;
 			 	if (actionDelley >= fireRate / 180 && (LevelManager.caseVal ^ LevelManager.scoreKey2) > 0) 
