@@ -1,6 +1,7 @@
 // The host's scenes, built in code as a scene file would hold them. Every texture, clip and material
 // is a blank placeholder named after its field.
 using System;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
@@ -91,7 +92,7 @@ public static class Scenes
 		Blanks(rider, 1);
 		rider.RedYellow = Clip("RedYellow", 0.4f);
 		rider.GreenS = Clip("GreenS", 0.4f);
-		Animated(rider.Body, new AnimationClip { name = "Ride", length = 0.5f });
+		Animated(rider.Body, Anim("Ride", 0.5f));
 
 		BodyAnimation hands = bike.AddComponent<BodyAnimation>();
 		hands.Hends = Obj("Hends", bike, 0, 1, 0);
@@ -113,7 +114,7 @@ public static class Scenes
 		rival.MaxSpeed = new float[] { 40, 150 };
 		rival.FinDistanse = 804;
 		Blanks(rival, 1);
-		Animated(rival.Body, new AnimationClip { name = "Ride", length = 0.5f });
+		Animated(rival.Body, Anim("Ride", 0.5f));
 		return bike;
 	}
 
@@ -144,19 +145,17 @@ public static class Scenes
 		Blanks(weapon, 0.3f);
 		if (rifle)
 		{
-			weapon.reload_E = new AnimationClip { name = "reload_E", length = 1.8f };
+			weapon.reload_E = Anim("reload_E", 1.8f);
 			SetDelays(weapon, 0.3f, 0.2f, 0.5f, 0.8f, 2, 1, 0.5f, 1, 1.5f);
 		}
 		else
 		{
 			weapon.Sight = Obj("Sight", gun, 0, 0.1f, 0);
-			weapon.reload = new AnimationClip { name = "reload", length = 1.3f };
-			weapon.reload_E = new AnimationClip { name = "reload_E", length = 1.7f };
+			weapon.reload = Anim("reload", 1.3f);
+			weapon.reload_E = Anim("reload_E", 1.7f);
 			SetDelays(weapon, 0.2f, 0.2f, 0.3f, 0.6f, 1, 1.5f);
 		}
-		Animation animation = gun.AddComponent<Animation>();
-		foreach (FieldInfo field in ((object)weapon).GetType().GetFields())
-			if (field.GetValue(weapon) is AnimationClip clip) animation.AddClip(clip, clip.name);
+		Animated(gun, ((object)weapon).GetType().GetFields().Select(field => field.GetValue(weapon)).OfType<AnimationClip>().ToArray());
 		root.SetActive(true);
 	}
 
@@ -183,6 +182,11 @@ public static class Scenes
 		return AudioClip.Create(name, (int)(seconds * 44100), 1, 44100, false);
 	}
 
+	static AnimationClip Anim(string name, float seconds)
+	{
+		return new AnimationClip { name = name, length = seconds };
+	}
+
 	static void Animated(GameObject gameObject, params AnimationClip[] clips)
 	{
 		Animation animation = gameObject.AddComponent<Animation>();
@@ -202,7 +206,7 @@ public static class Scenes
 			else if (value == null && field.FieldType == typeof(Texture2D)) field.SetValue(component, new Texture2D { name = field.Name });
 			else if (value == null && field.FieldType == typeof(Material)) field.SetValue(component, new Material { name = field.Name });
 			else if (value == null && field.FieldType == typeof(AudioClip)) field.SetValue(component, Clip(field.Name, seconds));
-			else if (value == null && field.FieldType == typeof(AnimationClip)) field.SetValue(component, new AnimationClip { name = field.Name, length = seconds });
+			else if (value == null && field.FieldType == typeof(AnimationClip)) field.SetValue(component, Anim(field.Name, seconds));
 		}
 	}
 }
