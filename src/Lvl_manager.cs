@@ -368,9 +368,7 @@ public class Lvl_manager : MonoBehaviour
 		Spowners[7].SetActive(false);
 		Spowner.spaunFlag = false;
 		int i;
-		// The integer overload of Random.Range excludes the upper bound, so only indices 0 to 6
-		// are picked.
-		i = UnityEngine.Random.Range(0, 7);
+		i = UnityEngine.Random.Range(0, 8);
 		Spowners[i].SetActive(true);
 		Canv.SetActive(true);
 		Debug.Log(Stat.MenuCounter);

@@ -79,13 +79,21 @@ public class RaceTests
 		Lvl_manager manager = Script<Lvl_manager>();
 		Spowner[] on = Host.scripts.OfType<Spowner>().Where(s => s.gameObject.activeInHierarchy).ToArray();
 		Assert.Single(on);
-		Assert.InRange(Array.IndexOf(manager.Spowners, on[0].gameObject), 0, 6);
+		Assert.InRange(Array.IndexOf(manager.Spowners, on[0].gameObject), 0, 7);
 		Assert.Same(on[0].PlayerStart, on[0].instPlayer.parent);
 		Assert.Same(on[0].AiStart, on[0].instAi.parent);
 		Assert.Equal(0, Vector3.Distance(on[0].PlayerStart.position, on[0].instPlayer.position), 3);
 		Assert.True(manager.Canv.activeSelf);
 		Assert.False(manager.Menu_camera.activeSelf);
 		Assert.True(Drew("texture \"black\""));
+		HashSet<int> picked = new HashSet<int>();
+		for (int run = 0; run < 200; run++)
+		{
+			manager.LoadRoad();
+			Assert.Single(manager.Spowners, s => s.activeSelf);
+			picked.Add(Array.FindIndex(manager.Spowners, s => s.activeSelf));
+		}
+		Assert.Equal(Enumerable.Range(0, 8), picked.OrderBy(n => n));
 	}
 
 	[Fact]
