@@ -104,7 +104,7 @@ namespace UnityEngine
 			Time.time = 0;
 		}
 
-		// What the last frame drew, then what is on: active cameras, clips playing, renderers off.
+		// What the last frame drew, then what is on: active cameras (fov, world Euler angles), clips playing, renderers off.
 		public static string Show()
 		{
 			var text = new StringBuilder();
@@ -112,7 +112,12 @@ namespace UnityEngine
 			foreach (GameObject gameObject in objects.Where(o => o.activeInHierarchy))
 				foreach (Component component in gameObject.components)
 				{
-					if (component is Camera camera && camera.enabled) text.AppendLine("camera " + gameObject.name + " fov " + camera.fieldOfView.ToString("0.##", CultureInfo.InvariantCulture));
+					if (component is Camera camera && camera.enabled)
+					{
+						Vector3 faces = gameObject.transform.rotation.eulerAngles;
+						Func<float, int> whole = angle => (int)Math.Round(angle) % 360;
+						text.AppendLine(string.Format(CultureInfo.InvariantCulture, "camera {0} fov {1:0.##} faces ({2}, {3}, {4})", gameObject.name, camera.fieldOfView, whole(faces.x), whole(faces.y), whole(faces.z)));
+					}
 					if (component is Animation animation && animation.isPlaying) text.AppendLine("animation " + animation.current.name + " on " + gameObject.name);
 					if (component is AudioSource audio && audio.isPlaying) text.AppendLine("audio " + audio.clip.name + " on " + gameObject.name);
 					if (component is Renderer renderer && !renderer.enabled) text.AppendLine("renderer off " + gameObject.name);
