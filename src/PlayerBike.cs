@@ -335,7 +335,7 @@ using UnityEngine;
 					// speed = 100 * sqrt(SpLocalTime/to100time), so SpLocalTime equal to to100time
 					// gives 100 km/h.
 					speed = Mathf.Pow(SpLocalTime/to100time,0.5f)*100;
-					if (speed >= MaxSpeed [MaxSpeed.Length - 1]) speed = MaxSpeed [MaxSpeed.Length - 1];
+					if (speed >= MaxSpeed [MaxSpeed.Length - 1]) { speed = MaxSpeed [MaxSpeed.Length - 1]; SpLocalTime = Mathf.Pow (speed / 100, 2) * to100time; }
 				
 
 			}

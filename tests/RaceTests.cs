@@ -161,6 +161,13 @@ public class RaceTests
 		Assert.Equal(21, Host.drawn.Count(l => l.Contains("HUD_Timer (0, 0.25, 0.031, 0.031)")));
 		Assert.True(Drew("\"SpeedArrow\"") && Tachometer() > 0);
 		Assert.NotEqual("00:0", Label("752.5, 25.5"));
+		// Held at the top speed, then released: the speed falls from the top, not above it.
+		foreach (int top in new[] { 100, 130 }) { Until(() => Speed() >= top); Shift(); }
+		Until(() => Speed() >= 160);
+		Host.Run(2);
+		Host.Release("mouse1");
+		Host.Frame();
+		Assert.InRange(Speed(), 155, 160);
 	}
 
 	static float Tachometer()
