@@ -64,7 +64,7 @@ public class AiBike : MonoBehaviour
 			
 			if(!dinamic.isPlaying && PlayerBike.finishFlag < 1)
 			{
-				if(gerCounter==0) dinamic.clip = Idle; 
+				if(gerCounter==0) { dinamic.clip = Idle; dinamic.Play(); }
 				else 
 				{
 					dinamic.clip = race;

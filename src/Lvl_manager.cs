@@ -435,11 +435,11 @@ public class Lvl_manager : MonoBehaviour
 				}
 				if (GrspeedPL != 0)
 				{
-					// Truncating to hundredths and writing the value back means the displayed time
-					// and the later achievement check both use the rounded-down figure; because
-					// this runs every OnGUI call, the write-back is idempotent after the first
-					// pass.
-					d1 = ((int)((GrspeedPL * 100)));
+					// Rounding to hundredths and writing the value back means the displayed time
+					// and the later achievement check both use that figure; the timer already
+					// keeps whole hundredths, so the write-back changes nothing however often
+					// OnGUI runs.
+					d1 = Mathf.RoundToInt(GrspeedPL * 100);
 					d4 = 10000 - d1;
 					GrspeedPL = ((float)(d1 * 0.01f));
 					if (r1 > 1.5)
@@ -464,7 +464,7 @@ public class Lvl_manager : MonoBehaviour
 				}
 				if (QuarterPL != 0)
 				{
-					d1 = ((int)((QuarterPL * 100)));
+					d1 = Mathf.RoundToInt(QuarterPL * 100);
 					d5 = 10000 - d1;
 					QuarterPL = ((float)(d1 * 0.01f));
 					if (r1 > 1.5)
@@ -489,7 +489,7 @@ public class Lvl_manager : MonoBehaviour
 				}
 				if (HalfPL != 0)
 				{
-					d1 = ((int)((HalfPL * 100)));
+					d1 = Mathf.RoundToInt(HalfPL * 100);
 					d6 = 10000 - (d1 / 2);
 					HalfPL = ((float)(d1 * 0.01f));
 					if (r1 > 1.5)
@@ -514,7 +514,7 @@ public class Lvl_manager : MonoBehaviour
 				}
 				if (TopspeedPL != 0)
 				{
-					d1 = ((int)((TopspeedPL * 100)));
+					d1 = Mathf.RoundToInt(TopspeedPL * 100);
 					d7 = 10000 - d1;
 					TopspeedPL = ((float)(d1 * 0.01f));
 					if (r1 > 1.5)
@@ -552,7 +552,7 @@ public class Lvl_manager : MonoBehaviour
 				}
 				if (GrspeedAI != 0)
 				{
-					d1 = ((int)((GrspeedAI * 100)));
+					d1 = Mathf.RoundToInt(GrspeedAI * 100);
 					d8 = 10000 - d1;
 					GrspeedAI = ((float)(d1 * 0.01f));
 					if (r1 > 1.5)
@@ -577,7 +577,7 @@ public class Lvl_manager : MonoBehaviour
 				}
 				if (QuarterAI != 0)
 				{
-					d1 = ((int)((QuarterAI * 100)));
+					d1 = Mathf.RoundToInt(QuarterAI * 100);
 					d9 = 10000 - d1;
 					QuarterAI = ((float)(d1 * 0.01f));
 					if (r1 > 1.5)
@@ -602,10 +602,8 @@ public class Lvl_manager : MonoBehaviour
 				}
 				if (HalfAI != 0)
 				{
-					d1 = ((int)((HalfAI * 100)));
-					// Float halving here truncates toward zero after the multiply, which can
-					// differ by one from the player's integer d1 / 2 when d1 is odd.
-					d10 = ((int)((10000 - (d1 * 0.5f))));
+					d1 = Mathf.RoundToInt(HalfAI * 100);
+					d10 = 10000 - (d1 / 2);
 					HalfAI = ((float)(d1 * 0.01f));
 					if (r1 > 1.5)
 					{
@@ -629,7 +627,7 @@ public class Lvl_manager : MonoBehaviour
 				}
 				if (TopspeedAI != 0)
 				{
-					d1 = ((int)((TopspeedAI * 100)));
+					d1 = Mathf.RoundToInt(TopspeedAI * 100);
 					d11 = 10000 - d1;
 					TopspeedAI = ((float)(d1 * 0.01f));
 					if (r1 > 1.5)

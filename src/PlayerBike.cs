@@ -96,6 +96,7 @@ using UnityEngine;
             pW = pW * 0.75f;
         }
         tabloGameInfo1.fontSize = (int)(36 * pW);
+        tabloGameInfo2.fontSize = (int)(72 * pW);
 
           speed = 0;
         finishFlag = 0;
@@ -409,10 +410,12 @@ using UnityEngine;
 			}
 		} 
 		if (SimaforCouter == 5) {
+			if (Simafor_dinamic.isPlaying == false) {
             Simafor_dinamic.clip = RedYellow;
             Simafor_dinamic.Play ();
-			// The false-start sound replays every frame; after 5 s the state moves to 6 and
-			// fallFlag is set.
+			}
+			// The false-start sound replays each time it ends; after 5 s the state moves to 6
+			// and fallFlag is set.
 			if (Time.time - simTime >= 5) {
 				SimaforCouter++;
 				simTime = Time.time;
@@ -450,6 +453,8 @@ void GlobalFall(){
 			
 			gas_dinamic.clip = Idle_gas_down_01;
 			gas_dinamic.Play ();
+			// Played once: fallFlag 2 leaves the sound to run out.
+			fallFlag = 2;
         }
     }
     void OnGUI()
@@ -458,7 +463,7 @@ void GlobalFall(){
         // Splits the seconds into tens, units and hundredths for the mm:ss-like readout.
         int tmr = (int)(timer / 10);
         int tmr1 = (int)(timer - tmr * 10);
-        int tmr2 = (int)((timer - tmr * 10 -tmr1)*100);
+        int tmr2 = Mathf.RoundToInt((timer - tmr * 10 -tmr1)*100);
         if (finishFlag < 1)
         {
             if (Spowner.CameraCounter < 1)GUI.Label(new Rect(Screen.width - 274*pH, Screen.height - 121*pH, 156*pH, 80*pH), "Pess for\nstarting", tabloGameInfo1);
@@ -468,7 +473,7 @@ void GlobalFall(){
 
 				GUI.Label(new Rect(Screen.width - 51*pH, 106*pH, 86*pH, 40*pH), gerCounter.ToString(), tabloGameInfo1);
                 GUI.Label(new Rect(Screen.width - 189*pH, 70*pH, 86*pH, 40*pH), ispeed.ToString(), tabloGameInfo1);
-                GUI.Label(new Rect(Screen.width - 362*pH, 34*pH, 86*pH, 40*pH), (tmr.ToString() + tmr1.ToString()) + ":" + (tmr2.ToString()), tabloGameInfo1);
+                GUI.Label(new Rect(Screen.width - 362*pH, 34*pH, 86*pH, 40*pH), (tmr.ToString() + tmr1.ToString()) + ":" + (tmr2.ToString("00")), tabloGameInfo1);
             
             GUI.DrawTexture(new Rect(16f*pH, 16f*pH, 256f*pH, 256f*pH), Speedometr);
             GUI.DrawTexture(new Rect(264f*pH, 16f*pH, 128f*pH, 128f*pH), Tachometr);

@@ -160,7 +160,7 @@ public class RaceTests
 		Assert.True(On("audio GearSound2"));
 		Assert.Equal(21, Host.drawn.Count(l => l.Contains("HUD_Timer (0, 0.25, 0.031, 0.031)")));
 		Assert.True(Drew("\"SpeedArrow\"") && Tachometer() > 0);
-		Assert.NotEqual("00:0", Label("752.5, 25.5"));
+		Assert.NotEqual("00:00", Label("752.5, 25.5"));
 		// Held at the top speed, then released: the speed falls from the top, not above it.
 		foreach (int top in new[] { 100, 130 }) { Until(() => Speed() >= top); Shift(); }
 		Until(() => Speed() >= 160);
@@ -269,7 +269,7 @@ public class RaceTests
 		Assert.Equal(5, PlayerBike.SimaforCouter);
 		Assert.Equal(3, Host.drawn.Count(l => l.StartsWith("texture \"Red\"")));
 		Assert.True(On("audio RedYellow"));
-		Until(() => PlayerBike.fallFlag == 1, 5.1f);
+		Until(() => PlayerBike.fallFlag != 0, 5.1f);
 		Host.Frame();
 		Assert.True(Drew("FALSSTART"));
 		int speed = Speed();
@@ -319,10 +319,10 @@ public class RaceTests
 		Host.Frame();
 		Assert.Equal("XXX", Label("603, 147"));
 		Assert.Equal("27188", Label("767, 147"));
-		Assert.Equal("35937", Label("767, 250"));
+		Assert.Equal("35938", Label("767, 250"));
 		// The rival's row wins, and takes the best row.
 		Assert.True(Drew("Stat1 (0.5, 0, 0.125, 0.125)\" at (923, 249"));
-		Assert.Equal("35937", Label("767, 352"));
+		Assert.Equal("35938", Label("767, 352"));
 		Assert.Equal(1, Lvl_manager.chempN);
 		// A better run of the player's takes it over; a rival's run under the best leaves it.
 		Lvl_manager.GrspeedPL = 4; Lvl_manager.QuarterPL = 10; Lvl_manager.HalfPL = 18; Lvl_manager.TopspeedPL = 7;

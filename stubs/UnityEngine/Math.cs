@@ -104,6 +104,7 @@ namespace UnityEngine
 	{
 		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Math.Clamp(t, 0, 1); }
+		public static int RoundToInt(float f) { return (int)Math.Round(f); }
 	}
 
 	public static class Random
