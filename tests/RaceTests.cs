@@ -162,7 +162,7 @@ public class RaceTests
 		Assert.True(Drew("\"SpeedArrow\"") && Tachometer() > 0);
 		Assert.NotEqual("00:00", Label("752.5, 25.5"));
 		// Held at the top speed, then released: the speed falls from the top, not above it.
-		foreach (int top in new[] { 100, 130 }) { Until(() => Speed() >= top); Shift(); }
+		Ride();
 		Until(() => Speed() >= 160);
 		Host.Run(2);
 		Host.Release("mouse1");
