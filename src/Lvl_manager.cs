@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class Lvl_manager : MonoBehaviour

@@ -163,8 +163,3 @@ namespace UnityEngine
 		}
 	}
 }
-
-// Lvl_manager.cs names these two namespaces (Unity's Boo runtime) and uses nothing from them; a
-// namespace is seen from another assembly only when it holds a type.
-namespace Boo.Lang { class Unused { } }
-namespace Boo.Lang.Runtime { class Unused { } }
