@@ -107,31 +107,31 @@ public class Lvl_manager : MonoBehaviour
 		savedColor = RenderSettings.ambientLight;
 		RenderSettings.ambientLight = localColor;
 		tabloGameInfo1 = new GUIStyle();
-		tabloGameInfo1.fontSize = ((int)((48 * pW)));
+		tabloGameInfo1.fontSize = (int)(48 * pW);
 		tabloGameInfo1.normal.textColor = Color.white;
 		tabloGameInfo1.font = (Resources.Load("Font/calibri")) as Font;
 		tabloGameInfo1.fontStyle = FontStyle.Normal;
 		tabloGameInfo1.alignment = TextAnchor.MiddleCenter;
 		tabloGameInfo2 = new GUIStyle();
-		tabloGameInfo2.fontSize = ((int)((24 * pW)));
+		tabloGameInfo2.fontSize = (int)(24 * pW);
 		tabloGameInfo2.normal.textColor = Color.white;
 		tabloGameInfo2.font = (Resources.Load("Font/calibri")) as Font;
 		tabloGameInfo2.fontStyle = FontStyle.Normal;
 		tabloGameInfo2.alignment = TextAnchor.MiddleCenter;
 		tabloGameInfo1m = new GUIStyle();
-		tabloGameInfo1m.fontSize = ((int)((32 * pW)));
+		tabloGameInfo1m.fontSize = (int)(32 * pW);
 		tabloGameInfo1m.normal.textColor = Color.white;
 		tabloGameInfo1m.font = (Resources.Load("Font/calibri")) as Font;
 		tabloGameInfo1m.fontStyle = FontStyle.Bold;
 		tabloGameInfo1m.alignment = TextAnchor.MiddleCenter;
 		tabloGameInfo2m = new GUIStyle();
-		tabloGameInfo2m.fontSize = ((int)((32 * pW)));
+		tabloGameInfo2m.fontSize = (int)(32 * pW);
 		tabloGameInfo2m.normal.textColor = Color.black;
 		tabloGameInfo2m.font = (Resources.Load("Font/calibri")) as Font;
 		tabloGameInfo2m.fontStyle = FontStyle.Bold;
 		tabloGameInfo2m.alignment = TextAnchor.MiddleCenter;
 		tabloGameInfo3m = new GUIStyle();
-		tabloGameInfo3m.fontSize = ((int)((24 * pW)));
+		tabloGameInfo3m.fontSize = (int)(24 * pW);
 		tabloGameInfo3m.normal.textColor = Color.black;
 		tabloGameInfo3m.font = (Resources.Load("Font/calibri")) as Font;
 		tabloGameInfo3m.fontStyle = FontStyle.Bold;
@@ -191,46 +191,46 @@ public class Lvl_manager : MonoBehaviour
 	public void Start ()
 	{
 		tabloGameInfo1 = new GUIStyle();
-		tabloGameInfo1.fontSize = ((int)((48 * pW)));
+		tabloGameInfo1.fontSize = (int)(48 * pW);
 		tabloGameInfo1.normal.textColor = Color.white;
 		tabloGameInfo1.font = (Resources.Load("Font/calibri")) as Font;
 		tabloGameInfo1.fontStyle = FontStyle.Normal;
 		tabloGameInfo1.alignment = TextAnchor.MiddleCenter;
 		tabloGameInfo2 = new GUIStyle();
-		tabloGameInfo2.fontSize = ((int)((24 * pW)));
+		tabloGameInfo2.fontSize = (int)(24 * pW);
 		tabloGameInfo2.normal.textColor = Color.white;
 		tabloGameInfo2.font = (Resources.Load("Font/calibri")) as Font;
 		tabloGameInfo2.fontStyle = FontStyle.Normal;
 		tabloGameInfo2.alignment = TextAnchor.MiddleCenter;
 		tabloGameInfo1m = new GUIStyle();
-		tabloGameInfo1m.fontSize = ((int)((32 * pW)));
+		tabloGameInfo1m.fontSize = (int)(32 * pW);
 		tabloGameInfo1m.normal.textColor = Color.white;
 		tabloGameInfo1m.font = (Resources.Load("Font/calibri")) as Font;
 		tabloGameInfo1m.fontStyle = FontStyle.Bold;
 		tabloGameInfo1m.alignment = TextAnchor.MiddleCenter;
 		tabloGameInfo2m = new GUIStyle();
-		tabloGameInfo2m.fontSize = ((int)((32 * pW)));
+		tabloGameInfo2m.fontSize = (int)(32 * pW);
 		tabloGameInfo2m.normal.textColor = Color.black;
 		tabloGameInfo2m.font = (Resources.Load("Font/calibri")) as Font;
 		tabloGameInfo2m.fontStyle = FontStyle.Bold;
 		tabloGameInfo2m.alignment = TextAnchor.MiddleCenter;
 		tabloGameInfo3m = new GUIStyle();
-		tabloGameInfo3m.fontSize = ((int)((24 * pW)));
+		tabloGameInfo3m.fontSize = (int)(24 * pW);
 		tabloGameInfo3m.normal.textColor = Color.black;
 		tabloGameInfo3m.font = (Resources.Load("Font/calibri")) as Font;
 		tabloGameInfo3m.fontStyle = FontStyle.Bold;
 		tabloGameInfo3m.alignment = TextAnchor.UpperLeft;
 		// Scales are relative to a 1024 by 600 layout; on a 1920 by 1080 screen pW is 1.875 and pH
 		// is 1.8.
-		pH = System.Convert.ToSingle((Convert.ToDouble(Screen.height) / 600));
-		pW = System.Convert.ToSingle((Convert.ToDouble(Screen.width) / 1024));
+		pH = Screen.height / 600f;
+		pW = Screen.width / 1024f;
 		// Font sizes are recomputed after the scale update, since the styles built above used the
 		// initial scale.
-		tabloGameInfo1.fontSize = ((int)((48 * pW)));
-		tabloGameInfo2.fontSize = ((int)((24 * pW)));
-		tabloGameInfo1m.fontSize = ((int)((32 * pW)));
-		tabloGameInfo2m.fontSize = ((int)((32 * pW)));
-		tabloGameInfo3m.fontSize = ((int)((24 * pW)));
+		tabloGameInfo1.fontSize = (int)(48 * pW);
+		tabloGameInfo2.fontSize = (int)(24 * pW);
+		tabloGameInfo1m.fontSize = (int)(32 * pW);
+		tabloGameInfo2m.fontSize = (int)(32 * pW);
+		tabloGameInfo3m.fontSize = (int)(24 * pW);
 		QuarterPL = 0;
 		HalfPL = 0;
 		GrspeedPL = 0;
@@ -252,8 +252,8 @@ public class Lvl_manager : MonoBehaviour
 	public void Update ()
 	{
 		Menu_dinamic.volume = mVolume;
-		pH = System.Convert.ToSingle((Convert.ToDouble(Screen.height) / 600));
-		pW = System.Convert.ToSingle((Convert.ToDouble(Screen.width) / 1024));
+		pH = Screen.height / 600f;
+		pW = Screen.width / 1024f;
 		// A counter of -3 triggers a restart every frame it is seen; LoadRoad sets it to -1, so
 		// the restart happens once.
 		if (Stat.MenuCounter == -3)
@@ -398,20 +398,20 @@ public class Lvl_manager : MonoBehaviour
 				// vertically; narrower screens scale by width.
 				if (r1 > 1.5)
 				{
-					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (411 * pH), (11 * pH), (822 * pH), (435 * pH)), Stat1, new Rect((float)0, 0.4f, (float)1, 0.6f));
-					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (479 * pH), (146 * pH), (68 * pH), (68 * pH)), Stat1, new Rect((float)0, (float)0, 0.25f, 0.25f));
-					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (479 * pH), (249 * pH), (68 * pH), (68 * pH)), Stat1, new Rect((float)0.25, (float)0, 0.25f, 0.25f));
-					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (411 * pH), (351 * pH), (68 * pH), (68 * pH)), Stat1, new Rect((float)0.75, (float)0, 0.125f, 0.125f));
+					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (411 * pH), (11 * pH), (822 * pH), (435 * pH)), Stat1, new Rect(0, 0.4f, 1, 0.6f));
+					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (479 * pH), (146 * pH), (68 * pH), (68 * pH)), Stat1, new Rect(0, 0, 0.25f, 0.25f));
+					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (479 * pH), (249 * pH), (68 * pH), (68 * pH)), Stat1, new Rect(0.25f, 0, 0.25f, 0.25f));
+					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (411 * pH), (351 * pH), (68 * pH), (68 * pH)), Stat1, new Rect(0.75f, 0, 0.125f, 0.125f));
 				}
 				else
 				{
-					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (411 * pW), (11 * pW), (822 * pW), (435 * pW)), Stat1, new Rect((float)0, 0.4f, (float)1, 0.6f));
-					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (479 * pW), (146 * pW), (68 * pW), (68 * pW)), Stat1, new Rect((float)0, (float)0, 0.25f, 0.25f));
-					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (479 * pW), (249 * pW), (68 * pW), (68 * pW)), Stat1, new Rect((float)0.25, (float)0, 0.25f, 0.25f));
-					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (411 * pW), (351 * pW), (68 * pW), (68 * pW)), Stat1, new Rect((float)0.75, (float)0, 0.125f, 0.125f));
+					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (411 * pW), (11 * pW), (822 * pW), (435 * pW)), Stat1, new Rect(0, 0.4f, 1, 0.6f));
+					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (479 * pW), (146 * pW), (68 * pW), (68 * pW)), Stat1, new Rect(0, 0, 0.25f, 0.25f));
+					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (479 * pW), (249 * pW), (68 * pW), (68 * pW)), Stat1, new Rect(0.25f, 0, 0.25f, 0.25f));
+					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (411 * pW), (351 * pW), (68 * pW), (68 * pW)), Stat1, new Rect(0.75f, 0, 0.125f, 0.125f));
 				}
-				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (160 * pH), (490 * pH), (96 * pH), (96 * pH)), Stat1, new Rect((float)0.635, (float)0.126, 0.124f, 0.124f));
-				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (64 * pH), (490 * pH), (96 * pH), (96 * pH)), Stat1, new Rect((float)0.501, (float)0.126, 0.124f, 0.124f));
+				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (160 * pH), (490 * pH), (96 * pH), (96 * pH)), Stat1, new Rect(0.635f, 0.126f, 0.124f, 0.124f));
+				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (64 * pH), (490 * pH), (96 * pH), (96 * pH)), Stat1, new Rect(0.501f, 0.126f, 0.124f, 0.124f));
 				if (GUI.Button(new Rect((Screen.width / 2) + (64 * pH), (490 * pH), (96 * pH), (96 * pH)), " ", tabloGameInfo1))
 				{
 					// Results are saved before the times are cleared and the road is reloaded,
@@ -439,7 +439,7 @@ public class Lvl_manager : MonoBehaviour
 					// OnGUI runs.
 					d1 = Mathf.RoundToInt(GrspeedPL * 100);
 					d4 = 10000 - d1;
-					GrspeedPL = ((float)(d1 * 0.01f));
+					GrspeedPL = d1 * 0.01f;
 					if (r1 > 1.5)
 					{
 						GUI.Label(new Rect((Screen.width / 2) - (411 * pH), (147 * pH), (160 * pH), (64 * pH)), GrspeedPL.ToString(), tabloGameInfo1);
@@ -464,7 +464,7 @@ public class Lvl_manager : MonoBehaviour
 				{
 					d1 = Mathf.RoundToInt(QuarterPL * 100);
 					d5 = 10000 - d1;
-					QuarterPL = ((float)(d1 * 0.01f));
+					QuarterPL = d1 * 0.01f;
 					if (r1 > 1.5)
 					{
 						GUI.Label(new Rect((Screen.width / 2) - (245 * pH), (147 * pH), (160 * pH), (64 * pH)), QuarterPL.ToString(), tabloGameInfo1);
@@ -489,7 +489,7 @@ public class Lvl_manager : MonoBehaviour
 				{
 					d1 = Mathf.RoundToInt(HalfPL * 100);
 					d6 = 10000 - (d1 / 2);
-					HalfPL = ((float)(d1 * 0.01f));
+					HalfPL = d1 * 0.01f;
 					if (r1 > 1.5)
 					{
 						GUI.Label(new Rect((Screen.width / 2) - (77 * pH), (147 * pH), (160 * pH), (64 * pH)), HalfPL.ToString(), tabloGameInfo1);
@@ -514,7 +514,7 @@ public class Lvl_manager : MonoBehaviour
 				{
 					d1 = Mathf.RoundToInt(TopspeedPL * 100);
 					d7 = 10000 - d1;
-					TopspeedPL = ((float)(d1 * 0.01f));
+					TopspeedPL = d1 * 0.01f;
 					if (r1 > 1.5)
 					{
 						GUI.Label(new Rect((Screen.width / 2) + (91 * pH), (147 * pH), (160 * pH), (64 * pH)), TopspeedPL.ToString(), tabloGameInfo1);
@@ -552,7 +552,7 @@ public class Lvl_manager : MonoBehaviour
 				{
 					d1 = Mathf.RoundToInt(GrspeedAI * 100);
 					d8 = 10000 - d1;
-					GrspeedAI = ((float)(d1 * 0.01f));
+					GrspeedAI = d1 * 0.01f;
 					if (r1 > 1.5)
 					{
 						GUI.Label(new Rect((Screen.width / 2) - (411 * pH), (250 * pH), (160 * pH), (64 * pH)), GrspeedAI.ToString(), tabloGameInfo1);
@@ -577,7 +577,7 @@ public class Lvl_manager : MonoBehaviour
 				{
 					d1 = Mathf.RoundToInt(QuarterAI * 100);
 					d9 = 10000 - d1;
-					QuarterAI = ((float)(d1 * 0.01f));
+					QuarterAI = d1 * 0.01f;
 					if (r1 > 1.5)
 					{
 						GUI.Label(new Rect((Screen.width / 2) - (245 * pH), (250 * pH), (160 * pH), (64 * pH)), QuarterAI.ToString(), tabloGameInfo1);
@@ -602,7 +602,7 @@ public class Lvl_manager : MonoBehaviour
 				{
 					d1 = Mathf.RoundToInt(HalfAI * 100);
 					d10 = 10000 - (d1 / 2);
-					HalfAI = ((float)(d1 * 0.01f));
+					HalfAI = d1 * 0.01f;
 					if (r1 > 1.5)
 					{
 						GUI.Label(new Rect((Screen.width / 2) - (77 * pH), (250 * pH), (160 * pH), (64 * pH)), HalfAI.ToString(), tabloGameInfo1);
@@ -627,7 +627,7 @@ public class Lvl_manager : MonoBehaviour
 				{
 					d1 = Mathf.RoundToInt(TopspeedAI * 100);
 					d11 = 10000 - d1;
-					TopspeedAI = ((float)(d1 * 0.01f));
+					TopspeedAI = d1 * 0.01f;
 					if (r1 > 1.5)
 					{
 						GUI.Label(new Rect((Screen.width / 2) + (91 * pH), (250 * pH), (160 * pH), (64 * pH)), TopspeedAI.ToString(), tabloGameInfo1);
@@ -663,26 +663,26 @@ public class Lvl_manager : MonoBehaviour
 				{
 					if ((resultPL ^ Stat.resultKey) >= resultAI)
 					{
-						GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (411 * pH), (146 * pH), (68 * pH), (68 * pH)), Stat1, new Rect((float)0.5, (float)0, 0.125f, 0.125f));
-						GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (411 * pH), (249 * pH), (68 * pH), (68 * pH)), Stat1, new Rect((float)0.625, (float)0, 0.125f, 0.125f));
+						GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (411 * pH), (146 * pH), (68 * pH), (68 * pH)), Stat1, new Rect(0.5f, 0, 0.125f, 0.125f));
+						GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (411 * pH), (249 * pH), (68 * pH), (68 * pH)), Stat1, new Rect(0.625f, 0, 0.125f, 0.125f));
 					}
 					else
 					{
-						GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (411 * pH), (146 * pH), (68 * pH), (68 * pH)), Stat1, new Rect((float)0.625, (float)0, 0.125f, 0.125f));
-						GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (411 * pH), (249 * pH), (68 * pH), (68 * pH)), Stat1, new Rect((float)0.5, (float)0, 0.125f, 0.125f));
+						GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (411 * pH), (146 * pH), (68 * pH), (68 * pH)), Stat1, new Rect(0.625f, 0, 0.125f, 0.125f));
+						GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (411 * pH), (249 * pH), (68 * pH), (68 * pH)), Stat1, new Rect(0.5f, 0, 0.125f, 0.125f));
 					}
 				}
 				else
 				{
 					if ((resultPL ^ Stat.resultKey) >= resultAI)
 					{
-						GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (411 * pW), (146 * pW), (68 * pW), (68 * pW)), Stat1, new Rect((float)0.5, (float)0, 0.125f, 0.125f));
-						GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (411 * pW), (249 * pW), (68 * pW), (68 * pW)), Stat1, new Rect((float)0.625, (float)0, 0.125f, 0.125f));
+						GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (411 * pW), (146 * pW), (68 * pW), (68 * pW)), Stat1, new Rect(0.5f, 0, 0.125f, 0.125f));
+						GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (411 * pW), (249 * pW), (68 * pW), (68 * pW)), Stat1, new Rect(0.625f, 0, 0.125f, 0.125f));
 					}
 					else
 					{
-						GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (411 * pW), (146 * pW), (68 * pW), (68 * pW)), Stat1, new Rect((float)0.625, (float)0, 0.125f, 0.125f));
-						GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (411 * pW), (249 * pW), (68 * pW), (68 * pW)), Stat1, new Rect((float)0.5, (float)0, 0.125f, 0.125f));
+						GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (411 * pW), (146 * pW), (68 * pW), (68 * pW)), Stat1, new Rect(0.625f, 0, 0.125f, 0.125f));
+						GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (411 * pW), (249 * pW), (68 * pW), (68 * pW)), Stat1, new Rect(0.5f, 0, 0.125f, 0.125f));
 					}
 				}
 				// The best-result row takes the player's run only when it also beats or ties the
@@ -712,20 +712,20 @@ public class Lvl_manager : MonoBehaviour
 				}
 				if (r1 > 1.5)
 				{
-					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (479 * pH), (351 * pH), (68 * pH), (68 * pH)), Stat1, new Rect((float)0, (float)0, 0.25f, 0.25f));
+					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (479 * pH), (351 * pH), (68 * pH), (68 * pH)), Stat1, new Rect(0, 0, 0.25f, 0.25f));
 					// The base icon is drawn first and the opponent icon is layered over it only
 					// when the best row belongs to the opponent.
 					if (chempN > 0)
 					{
-						GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (479 * pH), (351 * pH), (68 * pH), (68 * pH)), Stat1, new Rect((float)0.25, (float)0, 0.25f, 0.25f));
+						GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (479 * pH), (351 * pH), (68 * pH), (68 * pH)), Stat1, new Rect(0.25f, 0, 0.25f, 0.25f));
 					}
 				}
 				else
 				{
-					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (479 * pW), (351 * pW), (68 * pW), (68 * pW)), Stat1, new Rect((float)0, (float)0, 0.25f, 0.25f));
+					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (479 * pW), (351 * pW), (68 * pW), (68 * pW)), Stat1, new Rect(0, 0, 0.25f, 0.25f));
 					if (chempN > 0)
 					{
-						GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (479 * pW), (351 * pW), (68 * pW), (68 * pW)), Stat1, new Rect((float)0.25, (float)0, 0.25f, 0.25f));
+						GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (479 * pW), (351 * pW), (68 * pW), (68 * pW)), Stat1, new Rect(0.25f, 0, 0.25f, 0.25f));
 					}
 				}
 				if (r1 > 1.5)
@@ -754,8 +754,8 @@ public class Lvl_manager : MonoBehaviour
 			tabloGameInfo2m.font = (Resources.Load("Font/calibri")) as Font;
 			tabloGameInfo3m.font = (Resources.Load("Font/calibri")) as Font;
 			GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (512 * pW), 0, (600 * pW), Screen.height), Menu3, new Rect(0, 0, 1, 1));
-			GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (88 * pW), 0, (650 * pW), Screen.height), Menu3, new Rect((float)0.8, (float)0, 0.2f, (float)1));
-			GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (512 * pW), (4 * pH), (1024 * pW), (116 * pH)), Menu2, new Rect((float)0, 0.2656f, (float)1, 0.12f));
+			GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (88 * pW), 0, (650 * pW), Screen.height), Menu3, new Rect(0.8f, 0, 0.2f, 1));
+			GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (512 * pW), (4 * pH), (1024 * pW), (116 * pH)), Menu2, new Rect(0, 0.2656f, 1, 0.12f));
 			// The total is drawn twice, offset by one pixel in black and then white, to give the
 			// text a shadow; the same pairing is used for every heading.
 			GUI.Label(new Rect((Screen.width / 2) - (163 * pW), Screen.height - (74 * pH), (606 * pW), (42 * pW)), "Total score: " + (Total_score ^ Stat.resultKey).ToString(), tabloGameInfo2m);
@@ -798,16 +798,16 @@ public class Lvl_manager : MonoBehaviour
 					GUI.Label(new Rect((Screen.width / 2) + (110 * pW), (290 * pH), (520 * pW), (64 * pW)), "громкость музыки ", tabloGameInfo3m);
 					GUI.Label(new Rect((Screen.width / 2) + (116 * pW), (422 * pH), (520 * pW), (64 * pW)), "         язык ", tabloGameInfo3m);
 				}
-				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (6 * pW), (196 * pH), (64 * pW), (64 * pW)), Menu5, new Rect((float)0.4687, (float)0.25, 0.125f, 0.125f));
+				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (6 * pW), (196 * pH), (64 * pW), (64 * pW)), Menu5, new Rect(0.4687f, 0.25f, 0.125f, 0.125f));
 				// Slider ranges are 0 to 1, matching AudioSource.volume, which Update copies
 				// mVolume into every frame.
-				sVolume = GUI.HorizontalSlider(new Rect((Screen.width / 2) + (70 * pW), (220 * pH), (256 * pW), (44 * pH)), sVolume, (float)0, (float)1);
-				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (340 * pW), (196 * pH), (64 * pW), (64 * pW)), Menu5, new Rect((float)0.5937, (float)0.25, 0.125f, 0.125f));
-				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (6 * pW), (300 * pH), (64 * pW), (64 * pW)), Menu5, new Rect((float)0.4687, (float)0.25, 0.125f, 0.125f));
-				mVolume = GUI.HorizontalSlider(new Rect((Screen.width / 2) + (70 * pW), (324 * pH), (256 * pW), (44 * pH)), mVolume, (float)0, (float)1);
-				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (340 * pW), (300 * pH), (64 * pW), (64 * pW)), Menu5, new Rect((float)0.5937, (float)0.25, 0.125f, 0.125f));
-				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (6 * pW), (402 * pH), (64 * pW), (64 * pW)), Menu5, new Rect((float)0.75, (float)0.25, 0.125f, 0.125f));
-				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (340 * pW), (402 * pH), (64 * pW), (64 * pW)), Menu5, new Rect((float)0.875, (float)0.25, 0.125f, 0.125f));
+				sVolume = GUI.HorizontalSlider(new Rect((Screen.width / 2) + (70 * pW), (220 * pH), (256 * pW), (44 * pH)), sVolume, 0, 1);
+				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (340 * pW), (196 * pH), (64 * pW), (64 * pW)), Menu5, new Rect(0.5937f, 0.25f, 0.125f, 0.125f));
+				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (6 * pW), (300 * pH), (64 * pW), (64 * pW)), Menu5, new Rect(0.4687f, 0.25f, 0.125f, 0.125f));
+				mVolume = GUI.HorizontalSlider(new Rect((Screen.width / 2) + (70 * pW), (324 * pH), (256 * pW), (44 * pH)), mVolume, 0, 1);
+				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (340 * pW), (300 * pH), (64 * pW), (64 * pW)), Menu5, new Rect(0.5937f, 0.25f, 0.125f, 0.125f));
+				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (6 * pW), (402 * pH), (64 * pW), (64 * pW)), Menu5, new Rect(0.75f, 0.25f, 0.125f, 0.125f));
+				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (340 * pW), (402 * pH), (64 * pW), (64 * pW)), Menu5, new Rect(0.875f, 0.25f, 0.125f, 0.125f));
 				// The language choice only changes the field here; it is not written back to
 				// preferences in this class.
 				if (GUI.Button(new Rect((Screen.width / 2) - (6 * pW), (402 * pH), (64 * pW), (64 * pW)), "  ", tabloGameInfo1m))
@@ -840,7 +840,7 @@ public class Lvl_manager : MonoBehaviour
 					GUI.Label(new Rect((Screen.width / 2) - (104 * pW), (310 * pH), (530 * pW), (302 * pW)), ((("0-60 mph - Bремя на набор скорости до 60 миль в час\n" + "Quarter mile - Bремя на прохождение четверти мили\n") + "Half mile - Bремя на прохождение половины мили\n") + "Top speed - Bремя на набор максимальной скорости\n"), tabloGameInfo3m);
 				}
 				GUI.Label(new Rect((Screen.width / 2) - (103 * pW), Screen.height - (170 * pH), (606 * pW), (42 * pW)), "1", tabloGameInfo1m);
-				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (250 * pW), Screen.height - (166 * pH), (32 * pH), (32 * pH)), Menu5, new Rect((float)0.4062, (float)0.25, 0.0625f, 0.0625f));
+				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (250 * pW), Screen.height - (166 * pH), (32 * pH), (32 * pH)), Menu5, new Rect(0.4062f, 0.25f, 0.0625f, 0.0625f));
 				if (GUI.Button(new Rect((Screen.width / 2) + (234 * pW), Screen.height - (182 * pH), (64 * pH), (64 * pH)), "  ", tabloGameInfo1m))
 				{
 					Stat.MenuCounter = 3;
@@ -862,14 +862,14 @@ public class Lvl_manager : MonoBehaviour
 					GUI.Label(new Rect((Screen.width / 2) - (104 * pW), (170 * pH), (530 * pW), (302 * pW)), (("Quick speed acceleration is reached by shifting into  \n" + "higher gear, when the engine has an optimal rotation\n") + "frequency and maximum value torque indicator   \n"), tabloGameInfo3m);
 					GUI.Label(new Rect((Screen.width / 2) - (104 * pW), (300 * pH), (530 * pW), (302 * pW)), (((("The control is effected by the left and the right  buttons.  \n" + "The right button is assigned to the accelerator, left is for  \n") + "the clutch pedal and shifting from one gear to the next.    \n") + "After the level downloading click the right  button.  \n") + "  \n"), tabloGameInfo3m);
 				}
-				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (125 * pW), (261 * pH), (128 * pH), (32 * pH)), Menu1, new Rect((float)0, 0.9394f, 0.25f, 0.0625f));
+				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (125 * pW), (261 * pH), (128 * pH), (32 * pH)), Menu1, new Rect(0, 0.9394f, 0.25f, 0.0625f));
 				GUI.Label(new Rect((Screen.width / 2) - (103 * pW), Screen.height - (170 * pH), (606 * pW), (42 * pW)), "2", tabloGameInfo1m);
-				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (250 * pW), Screen.height - (166 * pH), (32 * pH), (32 * pH)), Menu5, new Rect((float)0.4062, (float)0.25, 0.0625f, 0.0625f));
+				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (250 * pW), Screen.height - (166 * pH), (32 * pH), (32 * pH)), Menu5, new Rect(0.4062f, 0.25f, 0.0625f, 0.0625f));
 				if (GUI.Button(new Rect((Screen.width / 2) + (234 * pW), Screen.height - (182 * pH), (64 * pH), (64 * pH)), "  ", tabloGameInfo1m))
 				{
 					Stat.MenuCounter = 4;
 				}
-				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (120 * pW), Screen.height - (166 * pH), (32 * pH), (32 * pH)), Menu5, new Rect((float)0.4062, (float)0.3125, 0.0625f, 0.0625f));
+				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (120 * pW), Screen.height - (166 * pH), (32 * pH), (32 * pH)), Menu5, new Rect(0.4062f, 0.3125f, 0.0625f, 0.0625f));
 				if (GUI.Button(new Rect((Screen.width / 2) + (104 * pW), Screen.height - (182 * pH), (64 * pH), (64 * pH)), "  ", tabloGameInfo1m))
 				{
 					Stat.MenuCounter = 2;
@@ -889,14 +889,14 @@ public class Lvl_manager : MonoBehaviour
 					GUI.Label(new Rect((Screen.width / 2) - (104 * pW), (121 * pH), (606 * pW), (42 * pW)), "Управление", tabloGameInfo1m);
 					GUI.Label(new Rect((Screen.width / 2) - (104 * pW), (170 * pH), (530 * pW), (302 * pW)), (("Во время старта , постарайтесь добиться достижения   \n" + "максимального значения индикатора крутящего    \n") + "момента, во время включения  зеленого  сигнала.  \n") + " \n", tabloGameInfo3m);
 				}
-				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (65 * pW), (255 * pH), (256 * pH), (149 * pH)), Menu1, new Rect((float)0, (float)0, 0.5f, 0.291f));
+				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (65 * pW), (255 * pH), (256 * pH), (149 * pH)), Menu1, new Rect(0, 0, 0.5f, 0.291f));
 				GUI.Label(new Rect((Screen.width / 2) - (103 * pW), Screen.height - (170 * pH), (606 * pW), (42 * pW)), "3", tabloGameInfo1m);
-				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (250 * pW), Screen.height - (166 * pH), (32 * pH), (32 * pH)), Menu5, new Rect((float)0.4062, (float)0.25, 0.0625f, 0.0625f));
+				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (250 * pW), Screen.height - (166 * pH), (32 * pH), (32 * pH)), Menu5, new Rect(0.4062f, 0.25f, 0.0625f, 0.0625f));
 				if (GUI.Button(new Rect((Screen.width / 2) + (234 * pW), Screen.height - (182 * pH), (64 * pH), (64 * pH)), "  ", tabloGameInfo1m))
 				{
 					Stat.MenuCounter = 5;
 				}
-				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (120 * pW), Screen.height - (166 * pH), (32 * pH), (32 * pH)), Menu5, new Rect((float)0.4062, (float)0.3125, 0.0625f, 0.0625f));
+				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (120 * pW), Screen.height - (166 * pH), (32 * pH), (32 * pH)), Menu5, new Rect(0.4062f, 0.3125f, 0.0625f, 0.0625f));
 				if (GUI.Button(new Rect((Screen.width / 2) + (104 * pW), Screen.height - (182 * pH), (64 * pH), (64 * pH)), "  ", tabloGameInfo1m))
 				{
 					Stat.MenuCounter = 3;
@@ -916,14 +916,14 @@ public class Lvl_manager : MonoBehaviour
 					GUI.Label(new Rect((Screen.width / 2) - (104 * pW), (121 * pH), (606 * pW), (42 * pW)), "Управление", tabloGameInfo1m);
 					GUI.Label(new Rect((Screen.width / 2) - (104 * pW), (170 * pH), (530 * pW), (302 * pW)), ("Переключайтесь на сцепление, отпустив кнопку газа.    \n" + "Включится первая передача. \n") + " \n", tabloGameInfo3m);
 				}
-				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (65 * pW), (255 * pH), (256 * pH), (149 * pH)), Menu1, new Rect((float)0, 0.3125f, 0.5f, 0.291f));
+				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (65 * pW), (255 * pH), (256 * pH), (149 * pH)), Menu1, new Rect(0, 0.3125f, 0.5f, 0.291f));
 				GUI.Label(new Rect((Screen.width / 2) - (103 * pW), Screen.height - (170 * pH), (606 * pW), (42 * pW)), "4", tabloGameInfo1m);
-				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (250 * pW), Screen.height - (166 * pH), (32 * pH), (32 * pH)), Menu5, new Rect((float)0.4062, (float)0.25, 0.0625f, 0.0625f));
+				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (250 * pW), Screen.height - (166 * pH), (32 * pH), (32 * pH)), Menu5, new Rect(0.4062f, 0.25f, 0.0625f, 0.0625f));
 				if (GUI.Button(new Rect((Screen.width / 2) + (234 * pW), Screen.height - (182 * pH), (64 * pH), (64 * pH)), "  ", tabloGameInfo1m))
 				{
 					Stat.MenuCounter = 6;
 				}
-				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (120 * pW), Screen.height - (166 * pH), (32 * pH), (32 * pH)), Menu5, new Rect((float)0.4062, (float)0.3125, 0.0625f, 0.0625f));
+				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (120 * pW), Screen.height - (166 * pH), (32 * pH), (32 * pH)), Menu5, new Rect(0.4062f, 0.3125f, 0.0625f, 0.0625f));
 				if (GUI.Button(new Rect((Screen.width / 2) + (104 * pW), Screen.height - (182 * pH), (64 * pH), (64 * pH)), "  ", tabloGameInfo1m))
 				{
 					Stat.MenuCounter = 4;
@@ -943,14 +943,14 @@ public class Lvl_manager : MonoBehaviour
 					GUI.Label(new Rect((Screen.width / 2) - (104 * pW), (121 * pH), (606 * pW), (42 * pW)), "Управление", tabloGameInfo1m);
 					GUI.Label(new Rect((Screen.width / 2) - (104 * pW), (170 * pH), (530 * pW), (302 * pW)), ("Отпускайте сцепление и нажимайте на газ. Таким же  \n" + "образом производите переход на следующую передачу.\n") + "  \n" + " \n", tabloGameInfo3m);
 				}
-				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (65 * pW), (255 * pH), (256 * pH), (149 * pH)), Menu1, new Rect((float)0, 0.625f, 0.5f, 0.291f));
+				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (65 * pW), (255 * pH), (256 * pH), (149 * pH)), Menu1, new Rect(0, 0.625f, 0.5f, 0.291f));
 				GUI.Label(new Rect((Screen.width / 2) - (103 * pW), Screen.height - (170 * pH), (606 * pW), (42 * pW)), "5", tabloGameInfo1m);
-				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (250 * pW), Screen.height - (166 * pH), (32 * pH), (32 * pH)), Menu5, new Rect((float)0.4062, (float)0.25, 0.0625f, 0.0625f));
+				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (250 * pW), Screen.height - (166 * pH), (32 * pH), (32 * pH)), Menu5, new Rect(0.4062f, 0.25f, 0.0625f, 0.0625f));
 				if (GUI.Button(new Rect((Screen.width / 2) + (234 * pW), Screen.height - (182 * pH), (64 * pH), (64 * pH)), "  ", tabloGameInfo1m))
 				{
 					Stat.MenuCounter = 7;
 				}
-				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (120 * pW), Screen.height - (166 * pH), (32 * pH), (32 * pH)), Menu5, new Rect((float)0.4062, (float)0.3125, 0.0625f, 0.0625f));
+				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (120 * pW), Screen.height - (166 * pH), (32 * pH), (32 * pH)), Menu5, new Rect(0.4062f, 0.3125f, 0.0625f, 0.0625f));
 				if (GUI.Button(new Rect((Screen.width / 2) + (104 * pW), Screen.height - (182 * pH), (64 * pH), (64 * pH)), "  ", tabloGameInfo1m))
 				{
 					Stat.MenuCounter = 5;
@@ -962,10 +962,10 @@ public class Lvl_manager : MonoBehaviour
 				{
 					GUI.Label(new Rect((Screen.width / 2) - (103 * pW), (122 * pH), (606 * pW), (42 * pW)), "Achievement", tabloGameInfo2m);
 					GUI.Label(new Rect((Screen.width / 2) - (104 * pW), (121 * pH), (606 * pW), (42 * pW)), "Achievement", tabloGameInfo1m);
-					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (104 * pW), (170 * pH), (64 * pH), (64 * pH)), Menu5, new Rect((float)0.5, (float)0.375, 0.125f, 0.125f));
-					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (104 * pW), (240 * pH), (64 * pH), (64 * pH)), Menu5, new Rect((float)0.625, (float)0.375, 0.125f, 0.125f));
-					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (104 * pW), (310 * pH), (64 * pH), (64 * pH)), Menu5, new Rect((float)0.75, (float)0.375, 0.125f, 0.125f));
-					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (104 * pW), (380 * pH), (64 * pH), (64 * pH)), Menu5, new Rect((float)0.875, (float)0.375, 0.125f, 0.125f));
+					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (104 * pW), (170 * pH), (64 * pH), (64 * pH)), Menu5, new Rect(0.5f, 0.375f, 0.125f, 0.125f));
+					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (104 * pW), (240 * pH), (64 * pH), (64 * pH)), Menu5, new Rect(0.625f, 0.375f, 0.125f, 0.125f));
+					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (104 * pW), (310 * pH), (64 * pH), (64 * pH)), Menu5, new Rect(0.75f, 0.375f, 0.125f, 0.125f));
+					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (104 * pW), (380 * pH), (64 * pH), (64 * pH)), Menu5, new Rect(0.875f, 0.375f, 0.125f, 0.125f));
 					GUI.Label(new Rect((Screen.width / 2) - (20 * pW), (185 * pH), (530 * pW), (302 * pW)), ("Time is up to top speed  less then " + (ach1).ToString()) + " seconds  \n", tabloGameInfo3m);
 					GUI.Label(new Rect((Screen.width / 2) - (20 * pW), (255 * pH), (530 * pW), (302 * pW)), ("Time is up to speed  60 mph less then " + (ach2).ToString()) + " seconds  \n", tabloGameInfo3m);
 					GUI.Label(new Rect((Screen.width / 2) - (20 * pW), (325 * pH), (530 * pW), (302 * pW)), ("Time is up to 1/4 mile less then " + (ach3).ToString()) + " seconds  \n", tabloGameInfo3m);
@@ -975,17 +975,17 @@ public class Lvl_manager : MonoBehaviour
 				{
 					GUI.Label(new Rect((Screen.width / 2) - (103 * pW), (122 * pH), (606 * pW), (42 * pW)), "Награды", tabloGameInfo2m);
 					GUI.Label(new Rect((Screen.width / 2) - (104 * pW), (121 * pH), (606 * pW), (42 * pW)), "Награды", tabloGameInfo1m);
-					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (104 * pW), (170 * pH), (64 * pH), (64 * pH)), Menu5, new Rect((float)0.5, (float)0.375, 0.125f, 0.125f));
-					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (104 * pW), (240 * pH), (64 * pH), (64 * pH)), Menu5, new Rect((float)0.625, (float)0.375, 0.125f, 0.125f));
-					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (104 * pW), (310 * pH), (64 * pH), (64 * pH)), Menu5, new Rect((float)0.75, (float)0.375, 0.125f, 0.125f));
-					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (104 * pW), (380 * pH), (64 * pH), (64 * pH)), Menu5, new Rect((float)0.875, (float)0.375, 0.125f, 0.125f));
+					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (104 * pW), (170 * pH), (64 * pH), (64 * pH)), Menu5, new Rect(0.5f, 0.375f, 0.125f, 0.125f));
+					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (104 * pW), (240 * pH), (64 * pH), (64 * pH)), Menu5, new Rect(0.625f, 0.375f, 0.125f, 0.125f));
+					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (104 * pW), (310 * pH), (64 * pH), (64 * pH)), Menu5, new Rect(0.75f, 0.375f, 0.125f, 0.125f));
+					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (104 * pW), (380 * pH), (64 * pH), (64 * pH)), Menu5, new Rect(0.875f, 0.375f, 0.125f, 0.125f));
 					GUI.Label(new Rect((Screen.width / 2) - (20 * pW), (185 * pH), (530 * pW), (302 * pW)), ("Достигнуть максимальной скорости за " + (ach1).ToString()) + " секунд  \n", tabloGameInfo3m);
 					GUI.Label(new Rect((Screen.width / 2) - (20 * pW), (255 * pH), (530 * pW), (302 * pW)), ("Достигнуть скорости 60 миль в час за " + (ach2).ToString()) + " секунд \n", tabloGameInfo3m);
 					GUI.Label(new Rect((Screen.width / 2) - (20 * pW), (325 * pH), (530 * pW), (302 * pW)), ("Проехать четверть мили за " + (ach3).ToString()) + " секунд    \n", tabloGameInfo3m);
 					GUI.Label(new Rect((Screen.width / 2) - (20 * pW), (395 * pH), (530 * pW), (302 * pW)), ("Проехать половину мили за " + (ach4).ToString()) + " секунду    \n", tabloGameInfo3m);
 				}
 				GUI.Label(new Rect((Screen.width / 2) - (103 * pW), Screen.height - (170 * pH), (606 * pW), (42 * pW)), "6", tabloGameInfo1m);
-				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (120 * pW), Screen.height - (166 * pH), (32 * pH), (32 * pH)), Menu5, new Rect((float)0.4062, (float)0.3125, 0.0625f, 0.0625f));
+				GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) + (120 * pW), Screen.height - (166 * pH), (32 * pH), (32 * pH)), Menu5, new Rect(0.4062f, 0.3125f, 0.0625f, 0.0625f));
 				if (GUI.Button(new Rect((Screen.width / 2) + (104 * pW), Screen.height - (182 * pH), (64 * pH), (64 * pH)), "  ", tabloGameInfo1m))
 				{
 					Stat.MenuCounter = 6;
@@ -999,35 +999,35 @@ public class Lvl_manager : MonoBehaviour
 			}
 			else
 			{
-				GUI.DrawTextureWithTexCoords(new Rect((48 * pW), Screen.height - (190 * pH), (64 * pH), (64 * pH)), Menu5, new Rect((float)0.5, (float)0.375, 0.125f, 0.125f));
+				GUI.DrawTextureWithTexCoords(new Rect((48 * pW), Screen.height - (190 * pH), (64 * pH), (64 * pH)), Menu5, new Rect(0.5f, 0.375f, 0.125f, 0.125f));
 			}
 			if (achivFlag2 > 0)
 			{
-				GUI.DrawTextureWithTexCoords(new Rect((112 * pW), Screen.height - (190 * pH), (64 * pH), (64 * pH)), Menu5, new Rect((float)0.125, (float)0.375, 0.125f, 0.125f));
+				GUI.DrawTextureWithTexCoords(new Rect((112 * pW), Screen.height - (190 * pH), (64 * pH), (64 * pH)), Menu5, new Rect(0.125f, 0.375f, 0.125f, 0.125f));
 			}
 			else
 			{
-				GUI.DrawTextureWithTexCoords(new Rect((112 * pW), Screen.height - (190 * pH), (64 * pH), (64 * pH)), Menu5, new Rect((float)0.625, (float)0.375, 0.125f, 0.125f));
+				GUI.DrawTextureWithTexCoords(new Rect((112 * pW), Screen.height - (190 * pH), (64 * pH), (64 * pH)), Menu5, new Rect(0.625f, 0.375f, 0.125f, 0.125f));
 			}
 			if (achivFlag3 > 0)
 			{
-				GUI.DrawTextureWithTexCoords(new Rect((176 * pW), Screen.height - (190 * pH), (64 * pH), (64 * pH)), Menu5, new Rect((float)0.25, (float)0.375, 0.125f, 0.125f));
+				GUI.DrawTextureWithTexCoords(new Rect((176 * pW), Screen.height - (190 * pH), (64 * pH), (64 * pH)), Menu5, new Rect(0.25f, 0.375f, 0.125f, 0.125f));
 			}
 			else
 			{
-				GUI.DrawTextureWithTexCoords(new Rect((176 * pW), Screen.height - (190 * pH), (64 * pH), (64 * pH)), Menu5, new Rect((float)0.75, (float)0.375, 0.125f, 0.125f));
+				GUI.DrawTextureWithTexCoords(new Rect((176 * pW), Screen.height - (190 * pH), (64 * pH), (64 * pH)), Menu5, new Rect(0.75f, 0.375f, 0.125f, 0.125f));
 			}
 			if (achivFlag4 > 0)
 			{
-				GUI.DrawTextureWithTexCoords(new Rect((240 * pW), Screen.height - (190 * pH), (64 * pH), (64 * pH)), Menu5, new Rect((float)0.375, (float)0.375, 0.125f, 0.125f));
+				GUI.DrawTextureWithTexCoords(new Rect((240 * pW), Screen.height - (190 * pH), (64 * pH), (64 * pH)), Menu5, new Rect(0.375f, 0.375f, 0.125f, 0.125f));
 			}
 			else
 			{
-				GUI.DrawTextureWithTexCoords(new Rect((240 * pW), Screen.height - (190 * pH), (64 * pH), (64 * pH)), Menu5, new Rect((float)0.875, (float)0.375, 0.125f, 0.125f));
+				GUI.DrawTextureWithTexCoords(new Rect((240 * pW), Screen.height - (190 * pH), (64 * pH), (64 * pH)), Menu5, new Rect(0.875f, 0.375f, 0.125f, 0.125f));
 			}
 			if (Stat.MenuCounter == 0)
 			{
-				GUI.DrawTextureWithTexCoords(new Rect((10 * pW), Screen.height - (106 * pH), (96 * pH), (96 * pH)), Menu5, new Rect((float)0.25, (float)0, 0.25f, 0.25f));
+				GUI.DrawTextureWithTexCoords(new Rect((10 * pW), Screen.height - (106 * pH), (96 * pH), (96 * pH)), Menu5, new Rect(0.25f, 0, 0.25f, 0.25f));
 				if (GUI.Button(new Rect((10 * pW), Screen.height - (106 * pH), (96 * pH), (96 * pH)), "  ", tabloGameInfo1m))
 				{
 					UnloadRace();
@@ -1035,13 +1035,13 @@ public class Lvl_manager : MonoBehaviour
 			}
 			else
 			{
-				GUI.DrawTextureWithTexCoords(new Rect((16 * pW), Screen.height - (106 * pH), (96 * pH), (96 * pH)), Menu2, new Rect((float)0.635, (float)0.126, 0.124f, 0.124f));
+				GUI.DrawTextureWithTexCoords(new Rect((16 * pW), Screen.height - (106 * pH), (96 * pH), (96 * pH)), Menu2, new Rect(0.635f, 0.126f, 0.124f, 0.124f));
 				if (GUI.Button(new Rect((10 * pW), Screen.height - (106 * pH), (96 * pH), (96 * pH)), "  ", tabloGameInfo1m))
 				{
 					Stat.MenuCounter = 0;
 				}
 			}
-			GUI.DrawTextureWithTexCoords(new Rect((Screen.width - (10 * pW)) - (96 * pH), Screen.height - (106 * pH), (96 * pH), (96 * pH)), Menu5, new Rect((float)0.75, (float)0, 0.25f, 0.25f));
+			GUI.DrawTextureWithTexCoords(new Rect((Screen.width - (10 * pW)) - (96 * pH), Screen.height - (106 * pH), (96 * pH), (96 * pH)), Menu5, new Rect(0.75f, 0, 0.25f, 0.25f));
 			if (GUI.Button(new Rect((Screen.width - (10 * pW)) - (96 * pH), Screen.height - (106 * pH), (96 * pH), (96 * pH)), "  ", tabloGameInfo1m))
 			{
 				// The counter is set to -1 here and again inside LoadRoad, so the menu branch
@@ -1049,12 +1049,12 @@ public class Lvl_manager : MonoBehaviour
 				Stat.MenuCounter = -1;
 				LoadRoad();
 			}
-			GUI.DrawTextureWithTexCoords(new Rect((10 * pW) + (96 * pH), Screen.height - (106 * pH), (96 * pH), (96 * pH)), Menu5, new Rect((float)0.5, (float)0, 0.25f, 0.25f));
+			GUI.DrawTextureWithTexCoords(new Rect((10 * pW) + (96 * pH), Screen.height - (106 * pH), (96 * pH), (96 * pH)), Menu5, new Rect(0.5f, 0, 0.25f, 0.25f));
 			if (GUI.Button(new Rect((20 * pW) + (96 * pH), Screen.height - (106 * pH), (96 * pH), (96 * pH)), "  ", tabloGameInfo1m))
 			{
 				Stat.MenuCounter = 2;
 			}
-			GUI.DrawTextureWithTexCoords(new Rect((10 * pW) + (192 * pH), Screen.height - (106 * pH), (96 * pH), (96 * pH)), Menu5, new Rect((float)0, (float)0, 0.25f, 0.25f));
+			GUI.DrawTextureWithTexCoords(new Rect((10 * pW) + (192 * pH), Screen.height - (106 * pH), (96 * pH), (96 * pH)), Menu5, new Rect(0, 0, 0.25f, 0.25f));
 			if (GUI.Button(new Rect((20 * pW) + (192 * pH), Screen.height - (106 * pH), (96 * pH), (96 * pH)), "  ", tabloGameInfo1m))
 			{
 				Stat.MenuCounter = 1;
@@ -1064,7 +1064,7 @@ public class Lvl_manager : MonoBehaviour
 		// is -3, until Update's restart changes it.
 		if (Stat.MenuCounter == -3)
 		{
-			GUI.DrawTextureWithTexCoords(new Rect(0, 0, Screen.width, Screen.height), Menu5, new Rect((float)0.001, (float)0.251, 0.12f, 0.12f));
+			GUI.DrawTextureWithTexCoords(new Rect(0, 0, Screen.width, Screen.height), Menu5, new Rect(0.001f, 0.251f, 0.12f, 0.12f));
 		}
 	}
 	
