@@ -276,7 +276,7 @@ public class Lvl_manager : MonoBehaviour
 	{
 		// Flags are saved as four comma-separated integers in the order 1, 2, 3, 4; any reader
 		// must split in the same order.
-		PlayerPrefs.SetString("shooting_range_achievements", (((((achivFlag1).ToString()) + ",") + (achivFlag2).ToString()) + ",") + (achivFlag3).ToString() + "," + (achivFlag4).ToString());
+		PlayerPrefs.SetString("shooting_range_achievements", achivFlag1 + "," + achivFlag2 + "," + achivFlag3 + "," + achivFlag4);
 		// Total_score is already masked, so XOR with the key unmasks it before storing, matching
 		// the XOR applied when Awake reads it back.
 		PlayerPrefs.SetInt("score", Total_score ^ Stat.resultKey);
@@ -365,9 +365,7 @@ public class Lvl_manager : MonoBehaviour
 		Spowners[6].SetActive(false);
 		Spowners[7].SetActive(false);
 		Spowner.spaunFlag = false;
-		int i;
-		i = UnityEngine.Random.Range(0, 8);
-		Spowners[i].SetActive(true);
+		Spowners[UnityEngine.Random.Range(0, 8)].SetActive(true);
 		Canv.SetActive(true);
 		Debug.Log(Stat.MenuCounter);
 	}
