@@ -376,25 +376,19 @@ public class Lvl_manager : MonoBehaviour
 		{
 			if (PlayerBike.finishFlag >= 1)
 			{
-				int d1 = 0;
-				int d4 = 0;
-				int d5 = 0;
-				int d6 = 0;
-				int d7 = 0;
-				int d8 = 0;
-				int d9 = 0;
-				int d10 = 0;
-				int d11 = 0;
-				float r1;
-				r1 = 0;
-				float h;
-				float w;
-				h = Screen.height;
-				w = Screen.width;
-				r1 = (w / h);
+				int hundredths = 0;
+				int grspeedPointsPL = 0;
+				int quarterPointsPL = 0;
+				int halfPointsPL = 0;
+				int topspeedPointsPL = 0;
+				int grspeedPointsAI = 0;
+				int quarterPointsAI = 0;
+				int halfPointsAI = 0;
+				int topspeedPointsAI = 0;
+				float aspect = (float)Screen.width / Screen.height;
 				// On screens wider than 3:2 the results panel is scaled by height so it fits
 				// vertically; narrower screens scale by width.
-				if (r1 > 1.5)
+				if (aspect > 1.5)
 				{
 					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (411 * pH), (11 * pH), (822 * pH), (435 * pH)), Stat1, new Rect(0, 0.4f, 1, 0.6f));
 					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (479 * pH), (146 * pH), (68 * pH), (68 * pH)), Stat1, new Rect(0, 0, 0.25f, 0.25f));
@@ -435,10 +429,10 @@ public class Lvl_manager : MonoBehaviour
 					// and the later achievement check both use that figure; the timer already
 					// keeps whole hundredths, so the write-back changes nothing however often
 					// OnGUI runs.
-					d1 = Mathf.RoundToInt(GrspeedPL * 100);
-					d4 = 10000 - d1;
-					GrspeedPL = d1 * 0.01f;
-					if (r1 > 1.5)
+					hundredths = Mathf.RoundToInt(GrspeedPL * 100);
+					grspeedPointsPL = 10000 - hundredths;
+					GrspeedPL = hundredths * 0.01f;
+					if (aspect > 1.5)
 					{
 						GUI.Label(new Rect((Screen.width / 2) - (411 * pH), (147 * pH), (160 * pH), (64 * pH)), GrspeedPL.ToString(), tabloGameInfo1);
 					}
@@ -449,7 +443,7 @@ public class Lvl_manager : MonoBehaviour
 				}
 				else
 				{
-					if (r1 > 1.5)
+					if (aspect > 1.5)
 					{
 						GUI.Label(new Rect((Screen.width / 2) - (411 * pH), (147 * pH), (160 * pH), (64 * pH)), "XXX", tabloGameInfo1);
 					}
@@ -460,10 +454,10 @@ public class Lvl_manager : MonoBehaviour
 				}
 				if (QuarterPL != 0)
 				{
-					d1 = Mathf.RoundToInt(QuarterPL * 100);
-					d5 = 10000 - d1;
-					QuarterPL = d1 * 0.01f;
-					if (r1 > 1.5)
+					hundredths = Mathf.RoundToInt(QuarterPL * 100);
+					quarterPointsPL = 10000 - hundredths;
+					QuarterPL = hundredths * 0.01f;
+					if (aspect > 1.5)
 					{
 						GUI.Label(new Rect((Screen.width / 2) - (245 * pH), (147 * pH), (160 * pH), (64 * pH)), QuarterPL.ToString(), tabloGameInfo1);
 					}
@@ -474,7 +468,7 @@ public class Lvl_manager : MonoBehaviour
 				}
 				else
 				{
-					if (r1 > 1.5)
+					if (aspect > 1.5)
 					{
 						GUI.Label(new Rect((Screen.width / 2) - (245 * pH), (147 * pH), (160 * pH), (64 * pH)), "XXX", tabloGameInfo1);
 					}
@@ -485,10 +479,10 @@ public class Lvl_manager : MonoBehaviour
 				}
 				if (HalfPL != 0)
 				{
-					d1 = Mathf.RoundToInt(HalfPL * 100);
-					d6 = 10000 - (d1 / 2);
-					HalfPL = d1 * 0.01f;
-					if (r1 > 1.5)
+					hundredths = Mathf.RoundToInt(HalfPL * 100);
+					halfPointsPL = 10000 - (hundredths / 2);
+					HalfPL = hundredths * 0.01f;
+					if (aspect > 1.5)
 					{
 						GUI.Label(new Rect((Screen.width / 2) - (77 * pH), (147 * pH), (160 * pH), (64 * pH)), HalfPL.ToString(), tabloGameInfo1);
 					}
@@ -499,7 +493,7 @@ public class Lvl_manager : MonoBehaviour
 				}
 				else
 				{
-					if (r1 > 1.5)
+					if (aspect > 1.5)
 					{
 						GUI.Label(new Rect((Screen.width / 2) - (77 * pH), (147 * pH), (160 * pH), (64 * pH)), "XXX", tabloGameInfo1);
 					}
@@ -510,10 +504,10 @@ public class Lvl_manager : MonoBehaviour
 				}
 				if (TopspeedPL != 0)
 				{
-					d1 = Mathf.RoundToInt(TopspeedPL * 100);
-					d7 = 10000 - d1;
-					TopspeedPL = d1 * 0.01f;
-					if (r1 > 1.5)
+					hundredths = Mathf.RoundToInt(TopspeedPL * 100);
+					topspeedPointsPL = 10000 - hundredths;
+					TopspeedPL = hundredths * 0.01f;
+					if (aspect > 1.5)
 					{
 						GUI.Label(new Rect((Screen.width / 2) + (91 * pH), (147 * pH), (160 * pH), (64 * pH)), TopspeedPL.ToString(), tabloGameInfo1);
 					}
@@ -524,7 +518,7 @@ public class Lvl_manager : MonoBehaviour
 				}
 				else
 				{
-					if (r1 > 1.5)
+					if (aspect > 1.5)
 					{
 						GUI.Label(new Rect((Screen.width / 2) + (91 * pH), (147 * pH), (160 * pH), (64 * pH)), "XXX", tabloGameInfo1);
 					}
@@ -537,21 +531,21 @@ public class Lvl_manager : MonoBehaviour
 				// times score higher; the half-mile time counts at half weight. Example: a 12.34 s
 				// quarter gives 10000 - 1234 = 8766. A stage that shows "XXX" adds 0. The sum is
 				// stored masked with Stat.resultKey.
-				resultPL = (((d4 + d5) + d6) + d7) ^ Stat.resultKey;
-				if (r1 > 1.5)
+				resultPL = (grspeedPointsPL + quarterPointsPL + halfPointsPL + topspeedPointsPL) ^ Stat.resultKey;
+				if (aspect > 1.5)
 				{
-					GUI.Label(new Rect((Screen.width / 2) + (255 * pH), (147 * pH), (160 * pH), (64 * pH)), ((resultPL ^ Stat.resultKey)).ToString(), tabloGameInfo1);
+					GUI.Label(new Rect((Screen.width / 2) + (255 * pH), (147 * pH), (160 * pH), (64 * pH)), (resultPL ^ Stat.resultKey).ToString(), tabloGameInfo1);
 				}
 				else
 				{
-					GUI.Label(new Rect((Screen.width / 2) + (255 * pW), (147 * pW), (160 * pW), (64 * pW)), ((resultPL ^ Stat.resultKey)).ToString(), tabloGameInfo1);
+					GUI.Label(new Rect((Screen.width / 2) + (255 * pW), (147 * pW), (160 * pW), (64 * pW)), (resultPL ^ Stat.resultKey).ToString(), tabloGameInfo1);
 				}
 				if (GrspeedAI != 0)
 				{
-					d1 = Mathf.RoundToInt(GrspeedAI * 100);
-					d8 = 10000 - d1;
-					GrspeedAI = d1 * 0.01f;
-					if (r1 > 1.5)
+					hundredths = Mathf.RoundToInt(GrspeedAI * 100);
+					grspeedPointsAI = 10000 - hundredths;
+					GrspeedAI = hundredths * 0.01f;
+					if (aspect > 1.5)
 					{
 						GUI.Label(new Rect((Screen.width / 2) - (411 * pH), (250 * pH), (160 * pH), (64 * pH)), GrspeedAI.ToString(), tabloGameInfo1);
 					}
@@ -562,7 +556,7 @@ public class Lvl_manager : MonoBehaviour
 				}
 				else
 				{
-					if (r1 > 1.5)
+					if (aspect > 1.5)
 					{
 						GUI.Label(new Rect((Screen.width / 2) - (411 * pH), (250 * pH), (160 * pH), (64 * pH)), "XXX", tabloGameInfo1);
 					}
@@ -573,10 +567,10 @@ public class Lvl_manager : MonoBehaviour
 				}
 				if (QuarterAI != 0)
 				{
-					d1 = Mathf.RoundToInt(QuarterAI * 100);
-					d9 = 10000 - d1;
-					QuarterAI = d1 * 0.01f;
-					if (r1 > 1.5)
+					hundredths = Mathf.RoundToInt(QuarterAI * 100);
+					quarterPointsAI = 10000 - hundredths;
+					QuarterAI = hundredths * 0.01f;
+					if (aspect > 1.5)
 					{
 						GUI.Label(new Rect((Screen.width / 2) - (245 * pH), (250 * pH), (160 * pH), (64 * pH)), QuarterAI.ToString(), tabloGameInfo1);
 					}
@@ -587,7 +581,7 @@ public class Lvl_manager : MonoBehaviour
 				}
 				else
 				{
-					if (r1 > 1.5)
+					if (aspect > 1.5)
 					{
 						GUI.Label(new Rect((Screen.width / 2) - (245 * pH), (250 * pH), (160 * pH), (64 * pH)), "XXX", tabloGameInfo1);
 					}
@@ -598,10 +592,10 @@ public class Lvl_manager : MonoBehaviour
 				}
 				if (HalfAI != 0)
 				{
-					d1 = Mathf.RoundToInt(HalfAI * 100);
-					d10 = 10000 - (d1 / 2);
-					HalfAI = d1 * 0.01f;
-					if (r1 > 1.5)
+					hundredths = Mathf.RoundToInt(HalfAI * 100);
+					halfPointsAI = 10000 - (hundredths / 2);
+					HalfAI = hundredths * 0.01f;
+					if (aspect > 1.5)
 					{
 						GUI.Label(new Rect((Screen.width / 2) - (77 * pH), (250 * pH), (160 * pH), (64 * pH)), HalfAI.ToString(), tabloGameInfo1);
 					}
@@ -612,7 +606,7 @@ public class Lvl_manager : MonoBehaviour
 				}
 				else
 				{
-					if (r1 > 1.5)
+					if (aspect > 1.5)
 					{
 						GUI.Label(new Rect((Screen.width / 2) - (77 * pH), (250 * pH), (160 * pH), (64 * pH)), "XXX", tabloGameInfo1);
 					}
@@ -623,10 +617,10 @@ public class Lvl_manager : MonoBehaviour
 				}
 				if (TopspeedAI != 0)
 				{
-					d1 = Mathf.RoundToInt(TopspeedAI * 100);
-					d11 = 10000 - d1;
-					TopspeedAI = d1 * 0.01f;
-					if (r1 > 1.5)
+					hundredths = Mathf.RoundToInt(TopspeedAI * 100);
+					topspeedPointsAI = 10000 - hundredths;
+					TopspeedAI = hundredths * 0.01f;
+					if (aspect > 1.5)
 					{
 						GUI.Label(new Rect((Screen.width / 2) + (91 * pH), (250 * pH), (160 * pH), (64 * pH)), TopspeedAI.ToString(), tabloGameInfo1);
 					}
@@ -637,7 +631,7 @@ public class Lvl_manager : MonoBehaviour
 				}
 				else
 				{
-					if (r1 > 1.5)
+					if (aspect > 1.5)
 					{
 						GUI.Label(new Rect((Screen.width / 2) + (91 * pH), (250 * pH), (160 * pH), (64 * pH)), "XXX", tabloGameInfo1);
 					}
@@ -648,8 +642,8 @@ public class Lvl_manager : MonoBehaviour
 				}
 				// The opponent's total uses the same formula as the player's but is kept unmasked,
 				// so comparisons against resultPL must unmask resultPL first.
-				resultAI = ((((d8 + d9) + d10) + d11));
-				if (r1 > 1.5)
+				resultAI = grspeedPointsAI + quarterPointsAI + halfPointsAI + topspeedPointsAI;
+				if (aspect > 1.5)
 				{
 					GUI.Label(new Rect((Screen.width / 2) + (255 * pH), (250 * pH), (160 * pH), (64 * pH)), resultAI.ToString(), tabloGameInfo1);
 				}
@@ -657,7 +651,7 @@ public class Lvl_manager : MonoBehaviour
 				{
 					GUI.Label(new Rect((Screen.width / 2) + (255 * pW), (250 * pW), (160 * pW), (64 * pW)), resultAI.ToString(), tabloGameInfo1);
 				}
-				if (r1 > 1.5)
+				if (aspect > 1.5)
 				{
 					if ((resultPL ^ Stat.resultKey) >= resultAI)
 					{
@@ -708,7 +702,7 @@ public class Lvl_manager : MonoBehaviour
 						chempN = 1;
 					}
 				}
-				if (r1 > 1.5)
+				if (aspect > 1.5)
 				{
 					GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (479 * pH), (351 * pH), (68 * pH), (68 * pH)), Stat1, new Rect(0, 0, 0.25f, 0.25f));
 					// The base icon is drawn first and the opponent icon is layered over it only
@@ -726,7 +720,7 @@ public class Lvl_manager : MonoBehaviour
 						GUI.DrawTextureWithTexCoords(new Rect((Screen.width / 2) - (479 * pW), (351 * pW), (68 * pW), (68 * pW)), Stat1, new Rect(0.25f, 0, 0.25f, 0.25f));
 					}
 				}
-				if (r1 > 1.5)
+				if (aspect > 1.5)
 				{
 					GUI.Label(new Rect((Screen.width / 2) - (411 * pH), (352 * pH), (160 * pH), (64 * pH)), GrspeedTOP.ToString(), tabloGameInfo1);
 					GUI.Label(new Rect((Screen.width / 2) - (245 * pH), (352 * pH), (160 * pH), (64 * pH)), QuarterTOP.ToString(), tabloGameInfo1);
