@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 /// <summary>
-/// Not used by the code shown.
+/// The hands' clip last started, which BodyAnimation keeps in myState.
 /// </summary>
 public enum animationState
 {
@@ -107,9 +107,8 @@ public enum animationState
 		// z = -2 hands over to the player camera (CameraCounter 1).
 		if (CameraCounter <= 0) {
 			Center.transform.Rotate(0, 0.1f, 0);
-			float x = StartCamera.transform.localPosition.z + camSpeed *Time.deltaTime;
 			Vector3 camPos = StartCamera.transform.localPosition;
-			camPos.z = x;
+			camPos.z += camSpeed * Time.deltaTime;
 			StartCamera.transform.localPosition = camPos;
 			if (StartCamera.transform.localPosition.z > -2) CameraCounter = 1;
 		}
@@ -121,22 +120,7 @@ public enum animationState
 				if (PlayerBike.finishFlag != 0) {
 					camSpeed = 0;
                     StartCamera.transform.localPosition = new Vector3(0, 2, -7);
-                    int x = 19;
-                    Vector3 y = StartCamera.transform.localEulerAngles;
-                    y.x = x;
-                    // Each Euler component is written separately through a fresh copy, since
-                    // localEulerAngles returns a copy.
-                    StartCamera.transform.localEulerAngles = y;
-
-                    int x1 = 2;
-                    Vector3 y1 = StartCamera.transform.localEulerAngles;
-                    y1.y = x1;
-                    StartCamera.transform.localEulerAngles = y1;
-
-                    int x2 = 0;
-                    Vector3 y2 = StartCamera.transform.localEulerAngles;
-                    y2.z = x2;
-                    StartCamera.transform.localEulerAngles = y2;
+                    StartCamera.transform.localEulerAngles = new Vector3(19, 2, 0);
 					Center.transform.Rotate(0, 0.1f, 0);
 					FinishCamera.SetActive(false);
 					StartCamera.SetActive(true);
