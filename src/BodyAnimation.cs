@@ -16,10 +16,6 @@ public class BodyAnimation : MonoBehaviour
     public bool ButtonDown1;
     public animationState myState;
     
-    public BodyAnimation()
-    {
-    }
-    
     public virtual void Start()
     {
     }
@@ -136,9 +132,5 @@ public class BodyAnimation : MonoBehaviour
             this.Hends.GetComponent<Animation>().Play(this.Gear.name);
             this.myState = animationState.Gear;
         }
-    }
-    
-    public virtual void Main()
-    {
     }
 }

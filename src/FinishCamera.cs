@@ -6,10 +6,6 @@ public class FinishCamera : MonoBehaviour
 {
     public Transform Target;
     
-    public FinishCamera()
-    {
-    }
-    
     public virtual void Start()
     {
     }
@@ -23,9 +19,5 @@ public class FinishCamera : MonoBehaviour
             this.Target = GameObject.FindWithTag("Player").transform;
             this.transform.LookAt(this.Target);
         }
-    }
-    
-    public virtual void Main()
-    {
     }
 }
