@@ -24,26 +24,25 @@ public class BodyAnimation : MonoBehaviour
     {
         // Each stage value maps to exactly one of the three gear flags; values outside 1..3 clear
         // all three, so a stale flag never survives into the next frame.
-        int num = Panel.gearStage;
-        if (num == 0)
+        if (Panel.gearStage == 0)
         {
             this.ButtonDown0 = false;
             this.Button0 = false;
             this.ButtonUp0 = false;
         }
-        else if (num == 1)
+        else if (Panel.gearStage == 1)
         {
             this.ButtonDown0 = true;
             this.Button0 = false;
             this.ButtonUp0 = false;
         }
-        else if (num == 2)
+        else if (Panel.gearStage == 2)
         {
             this.ButtonDown0 = false;
             this.Button0 = true;
             this.ButtonUp0 = false;
         }
-        else if (num == 3)
+        else if (Panel.gearStage == 3)
         {
             this.ButtonDown0 = false;
             this.Button0 = false;
@@ -55,26 +54,25 @@ public class BodyAnimation : MonoBehaviour
             this.Button0 = false;
             this.ButtonUp0 = false;
         }
-        int num2 = Panel.gazStage;
-        if (num2 == 0)
+        if (Panel.gazStage == 0)
         {
             this.ButtonDown1 = false;
             this.Button1 = false;
             this.ButtonUp1 = false;
         }
-        else if (num2 == 1)
+        else if (Panel.gazStage == 1)
         {
             this.ButtonDown1 = true;
             this.Button1 = false;
             this.ButtonUp1 = false;
         }
-        else if (num2 == 2)
+        else if (Panel.gazStage == 2)
         {
             this.ButtonDown1 = false;
             this.Button1 = true;
             this.ButtonUp1 = false;
         }
-        else if (num2 == 3)
+        else if (Panel.gazStage == 3)
         {
             this.ButtonDown1 = false;
             this.Button1 = false;
