@@ -12,8 +12,7 @@ public class FinishCamera : MonoBehaviour
     
     public virtual void Update()
     {
-        // With integer MenuCounter this holds only when it equals -2.
-        if (Stat.MenuCounter < -1 && Stat.MenuCounter > -3)
+        if (Stat.MenuCounter == -2)
         {
             // The player is looked up by tag every frame while that state lasts.
             this.Target = GameObject.FindWithTag("Player").transform;

@@ -9,7 +9,7 @@ using UnityEngine;
     void Update () {
       // Renderers are culled by distance only while MenuCounter is -2; in every other menu state
       // the mesh is forced visible.
-      if (Stat.MenuCounter < -1 && Stat.MenuCounter > -3)
+      if (Stat.MenuCounter == -2)
       {
          
           Target = GameObject.FindWithTag("Player").transform;
