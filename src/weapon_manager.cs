@@ -224,10 +224,7 @@ public class weapon_manager : MonoBehaviour {
 		
 		Mlook SnDelegate_main = (Mlook)cameraFPC.GetComponent(typeof(Mlook));
 		
-		// This is the same component as SnDelegate_main. Only the invert flag is set through it.
-		Mlook SnDelegate_main2 = (Mlook)cameraFPC.GetComponent(typeof(Mlook));
-		
-		SnDelegate_main2.invertFlag = LevelManager.invFlag;
+		SnDelegate_main.invertFlag = LevelManager.invFlag;
 		
 		// fovKey values: 10 sets full sensitivity every tick, 1 zooms in, 2 zooms out, 0 holds.
 		if (fovKey == 10) 

@@ -211,9 +211,7 @@ public class weapon_manager_BAR : MonoBehaviour {
 		
 		Mlook SnDelegate_main = (Mlook)cameraFPC.GetComponent(typeof(Mlook));
 		
-		Mlook SnDelegate_main2 = (Mlook)cameraFPC.GetComponent(typeof(Mlook));
-		
-		SnDelegate_main2.invertFlag = LevelManager.invFlag;
+		SnDelegate_main.invertFlag = LevelManager.invFlag;
 		
 		if (fovKey == 10) 
 		{
