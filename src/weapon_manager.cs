@@ -537,7 +537,7 @@ public class weapon_manager : MonoBehaviour {
 			Mlook.set_btn_flag(Mlook.BTN.RELOAD,1,false);
 			
 
-		};
+		}
 		
 			HandsWawing.timeCount = Time.time;
 			

@@ -258,9 +258,9 @@ public class weapon_manager_BAR : MonoBehaviour {
 			{
 			
 				// Zooming out has no tormoz factor, so the sensitivity rise is linear.
-				SnDelegate.sensitivityX += (maxSens - minSens)/20 ;
+				SnDelegate.sensitivityX += delta_sens ;
 			
-				SnDelegate_main.sensitivityY += (maxSens - minSens)/20 ;
+				SnDelegate_main.sensitivityY += delta_sens ;
 				
 				targetingFOV+=  r;
 			
@@ -503,7 +503,7 @@ public class weapon_manager_BAR : MonoBehaviour {
 			Invoke("Event1",s_delley_5);
 			
 			Mlook.set_btn_flag(Mlook.BTN.RELOAD,1,false);
-		};
+		}
 		
 			HandsWawing.timeCount = Time.time;
 			
