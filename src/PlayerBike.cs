@@ -223,9 +223,8 @@ using UnityEngine;
             }
             // Speed is in km/h, so dividing by 3.6 gives units per second; for example 180 km/h
             // moves 50 units per second.
-            float xxx = this.transform.localPosition.z + (speed / 3.6f) * Time.deltaTime;
             Vector3 pos = this.transform.localPosition;
-            pos.z = xxx;
+            pos.z += (speed / 3.6f) * Time.deltaTime;
               this.transform.localPosition = pos;
 		} else Spowner.CameraCounter = 2;
 
@@ -479,7 +478,7 @@ void GlobalFall(){
             GUI.DrawTexture(new Rect(264f*pH, 16f*pH, 128f*pH, 128f*pH), Tachometr);
 
             // Needle angle: speed/1.6 minus 10, over 110, mapped to 0..250 degrees; 192 km/h gives
-            // 120/1.6... i.e. (120-10)/110 = 1, so 250 degrees.
+            // (192/1.6 - 10)/110 = 1, so 250 degrees.
             float k = ((speed / 1.6f) - 10) / 110;
             if (k < 0) k = 0;
             float v = Mathf.Lerp(0, 250, k);
