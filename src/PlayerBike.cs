@@ -460,9 +460,9 @@ void GlobalFall(){
     {
         int ispeed = (int)speed;
         // Splits the seconds into tens, units and hundredths for the mm:ss-like readout.
-        int tmr = (int)(timer / 10);
-        int tmr1 = (int)(timer - tmr * 10);
-        int tmr2 = Mathf.RoundToInt((timer - tmr * 10 -tmr1)*100);
+        int tens = (int)(timer / 10);
+        int units = (int)(timer - tens * 10);
+        int hundredths = Mathf.RoundToInt((timer - tens * 10 -units)*100);
         if (finishFlag < 1)
         {
             if (Spowner.CameraCounter < 1)GUI.Label(new Rect(Screen.width - 274*pH, Screen.height - 121*pH, 156*pH, 80*pH), "Pess for\nstarting", tabloGameInfo1);
@@ -472,7 +472,7 @@ void GlobalFall(){
 
 				GUI.Label(new Rect(Screen.width - 51*pH, 106*pH, 86*pH, 40*pH), gerCounter.ToString(), tabloGameInfo1);
                 GUI.Label(new Rect(Screen.width - 189*pH, 70*pH, 86*pH, 40*pH), ispeed.ToString(), tabloGameInfo1);
-                GUI.Label(new Rect(Screen.width - 362*pH, 34*pH, 86*pH, 40*pH), (tmr.ToString() + tmr1.ToString()) + ":" + (tmr2.ToString("00")), tabloGameInfo1);
+                GUI.Label(new Rect(Screen.width - 362*pH, 34*pH, 86*pH, 40*pH), (tens.ToString() + units.ToString()) + ":" + (hundredths.ToString("00")), tabloGameInfo1);
             
             GUI.DrawTexture(new Rect(16f*pH, 16f*pH, 256f*pH, 256f*pH), Speedometr);
             GUI.DrawTexture(new Rect(264f*pH, 16f*pH, 128f*pH, 128f*pH), Tachometr);
